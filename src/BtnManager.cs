@@ -1382,10 +1382,15 @@ public class BtnManager : MonoBehaviour
     /// <summary>
     /// Starts both timers without awaiting either one. The fade begins about 1 second after the
     /// click, and the scene loads about 5 seconds after the click. Both are counted from the click,
-    /// not one after the other.
+    /// not one after the other. Every card stops taking clicks first, so only one topic is chosen
+    /// and only one pair of timers runs.
     /// </summary>
     public void FadeSet()
     {
+        foreach (Button btn in buttons)
+        {
+            btn.interactable = false;
+        }
         FadeOut2();
         ChangeSceneBukatsu();
     }

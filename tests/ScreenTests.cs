@@ -18,7 +18,7 @@ public class ScreenTests : GameTest
     public void TopicCards(bool nyama, string club)
     {
         ClearFlags(typeof(StoryManager), typeof(BtnManager));
-        StoryManager.mFk1 = StoryManager.mFk2 = true;
+        StoryManager.mFk1 = StoryManager.mFk2 = StoryManager.mFk3 = true;
         VariableManager.mBukatsu = true;
         var flowchart = Flowchart(("syokichi", 2), ("tyukichi", 1), ("daikichi", 0), ("Butterfly", true), ("rabbit", true),
             ("UsedK2", true), ("Nyama", nyama));
@@ -29,7 +29,7 @@ public class ScreenTests : GameTest
         var stamps = typeof(BtnManager).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
             .Where(f => f.Name.StartsWith("使用済みスタンプ"));
         Assert.Equal(new[] { "使用済みスタンプK2" }, stamps.Where(f => ((GameObject)f.GetValue(list)).activeSelf).Select(f => f.Name));
-        Assert.Equal(new[] { "クソ壱", "クソ弐" }, list.buttons.Where(b => b.interactable).Select(b => b.name));
+        Assert.Equal(new[] { "クソ壱", "クソ弐", "クソ参" }, list.buttons.Where(b => b.interactable).Select(b => b.name));
         Assert.Equal(27, list.buttons.Length);
         Assert.Equal(new[] { "2", "1", "0", "蝶", "兎", "", "", "" },
             new[] { "少吉va", "中吉va", "大吉va", "蝶", "兎", "鷹", "狼", "虎" }.Select(f => Field<TextMeshProUGUI>(list, f).text));
@@ -61,6 +61,9 @@ public class ScreenTests : GameTest
 
         Seconds(0.95f);
         Assert.Equal(1f, list.canvasGroup.alpha);
+        // A second card, clicked while the scene changes, sets no flag and starts no second fade or load.
+        list.クソ参.GetComponent<Button>().Click();
+        Assert.False(flowchart.GetBooleanVariable("K3"));
         Seconds(0.1f);
         Assert.InRange(list.canvasGroup.alpha, 0.01f, 0.99f);
         Seconds(1);
@@ -69,6 +72,9 @@ public class ScreenTests : GameTest
         Assert.Null(Scene);
         Seconds(0.1f);
         Assert.Equal(club, Scene);
+        var next = new GameObject(club);
+        Seconds(1);
+        Assert.True(next);
     }
 
     [Fact]
