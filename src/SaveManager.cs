@@ -162,31 +162,31 @@ public class SaveManager : MonoBehaviour
         sFk4 = flowchart.GetBooleanVariable("fK4");
         sFk5 = flowchart.GetBooleanVariable("fK5");
 
-        sFh1 = flowchart.GetBooleanVariable("fH1"); ;
-        sFh2 = flowchart.GetBooleanVariable("fH2"); ;
-        sFh3 = flowchart.GetBooleanVariable("fH3"); ;
-        sFh4 = flowchart.GetBooleanVariable("fH4"); ;
-        sFh5 = flowchart.GetBooleanVariable("fH5"); ;
-        sFh6 = flowchart.GetBooleanVariable("fH6"); ;
+        sFh1 = flowchart.GetBooleanVariable("fH1");
+        sFh2 = flowchart.GetBooleanVariable("fH2");
+        sFh3 = flowchart.GetBooleanVariable("fH3");
+        sFh4 = flowchart.GetBooleanVariable("fH4");
+        sFh5 = flowchart.GetBooleanVariable("fH5");
+        sFh6 = flowchart.GetBooleanVariable("fH6");
 
-        sFm1 = flowchart.GetBooleanVariable("fM1"); ;
-        sFm2 = flowchart.GetBooleanVariable("fM2"); ;
-        sFm3 = flowchart.GetBooleanVariable("fM3"); ;
-        sFm4 = flowchart.GetBooleanVariable("fM4"); ;
-        sFm5 = flowchart.GetBooleanVariable("fM5"); ;
-        sFm6 = flowchart.GetBooleanVariable("fM6"); ;
+        sFm1 = flowchart.GetBooleanVariable("fM1");
+        sFm2 = flowchart.GetBooleanVariable("fM2");
+        sFm3 = flowchart.GetBooleanVariable("fM3");
+        sFm4 = flowchart.GetBooleanVariable("fM4");
+        sFm5 = flowchart.GetBooleanVariable("fM5");
+        sFm6 = flowchart.GetBooleanVariable("fM6");
 
-        sFa1 = flowchart.GetBooleanVariable("fA1"); ;
-        sFa2 = flowchart.GetBooleanVariable("fA2"); ;
-        sFa3 = flowchart.GetBooleanVariable("fA3"); ;
-        sFa4 = flowchart.GetBooleanVariable("fA4"); ;
+        sFa1 = flowchart.GetBooleanVariable("fA1");
+        sFa2 = flowchart.GetBooleanVariable("fA2");
+        sFa3 = flowchart.GetBooleanVariable("fA3");
+        sFa4 = flowchart.GetBooleanVariable("fA4");
 
-        sFj1 = flowchart.GetBooleanVariable("fJ1"); ;
-        sFj2 = flowchart.GetBooleanVariable("fJ2"); ;
-        sFj3 = flowchart.GetBooleanVariable("fJ3"); ;
-        sFj4 = flowchart.GetBooleanVariable("fJ4"); ;
-        sFj5 = flowchart.GetBooleanVariable("fJ5"); ;
-        sFj6 = flowchart.GetBooleanVariable("fJ6"); ;
+        sFj1 = flowchart.GetBooleanVariable("fJ1");
+        sFj2 = flowchart.GetBooleanVariable("fJ2");
+        sFj3 = flowchart.GetBooleanVariable("fJ3");
+        sFj4 = flowchart.GetBooleanVariable("fJ4");
+        sFj5 = flowchart.GetBooleanVariable("fJ5");
+        sFj6 = flowchart.GetBooleanVariable("fJ6");
 
         sUk1 = flowchart.GetBooleanVariable("UsedK1");
         sUk2 = flowchart.GetBooleanVariable("UsedK2");
